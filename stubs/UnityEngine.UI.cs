@@ -15,6 +15,7 @@ namespace UnityEngine.Networking
         public bool isDone;
         public DownloadHandler downloadHandler = new();
         WWWForm form;
+        static HttpClient client = new();
 
         public static UnityWebRequest Post(string url, WWWForm form) => new() { url = url, form = form };
         public void Dispose() { }
@@ -24,7 +25,7 @@ namespace UnityEngine.Networking
         {
             try
             {
-                var answer = new HttpClient().PostAsync(url, new FormUrlEncodedContent(form)).Result;
+                var answer = client.PostAsync(url, new FormUrlEncodedContent(form)).Result;
                 responseCode = (long)answer.StatusCode;
                 downloadHandler.text = answer.Content.ReadAsStringAsync().Result;
                 if (!answer.IsSuccessStatusCode) (result, error) = (Result.ProtocolError, $"HTTP/1.1 {responseCode} {answer.ReasonPhrase}");
