@@ -1,4 +1,4 @@
-// The start: plays Unity's part for the scene (scenes are not written).
+// The start: plays Unity's part for the scene.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -12,7 +12,6 @@ public static class Program
     public static void Main(string[] args) => new Scene().Play(args[0]);
 }
 
-// the scene's objects, named as the [SerializeField] fields they fill
 class Scene
 {
     const BindingFlags Members = BindingFlags.NonPublic | BindingFlags.Instance;

@@ -20,6 +20,7 @@ public class UserDataManager : MonoBehaviour
         {
             var operation = www.SendWebRequest();
             while (!operation.isDone) await Task.Yield();
+            if (www.result != UnityWebRequest.Result.Success) return;
             CompletedInfo = www.downloadHandler.text;
             Debug.Log("Completed trainings: " + CompletedInfo);
         }

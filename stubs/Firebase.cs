@@ -1,4 +1,4 @@
-// Firebase SDK stand-in: only what FirebaseSDK.cs calls; the example raises the messages.
+// Firebase SDK stand-in: only what FirebaseSDK.cs calls.
 using System;
 using System.Threading.Tasks;
 

@@ -20,7 +20,6 @@ namespace UnityEngine.Networking
         public static UnityWebRequest Post(string url, WWWForm form) => new() { url = url, form = form };
         public void Dispose() { }
 
-        // a real HTTP POST, synchronous
         public UnityWebRequest SendWebRequest()
         {
             try
@@ -28,7 +27,7 @@ namespace UnityEngine.Networking
                 var answer = client.PostAsync(url, new FormUrlEncodedContent(form)).Result;
                 responseCode = (long)answer.StatusCode;
                 downloadHandler.text = answer.Content.ReadAsStringAsync().Result;
-                if (!answer.IsSuccessStatusCode) (result, error) = (Result.ProtocolError, $"HTTP/1.1 {responseCode} {answer.ReasonPhrase}");
+                if (!answer.IsSuccessStatusCode) (result, error) = (Result.ProtocolError, answer.ReasonPhrase);
             }
             catch (AggregateException e)
             {

@@ -1,4 +1,4 @@
-// Unity stand-in: only the members that src/ uses, working here.
+// Unity stand-in: only the members that src/ uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ public class LoginServer : IDisposable
     Process php = Process.Start("php", "-S 127.0.0.1:8765 -t ../../../../stubs");
     public LoginServer()
     {
-        File.Delete("PlayerPrefs.json"); // nothing remembered
+        File.Delete("PlayerPrefs.json");
         System.Threading.Thread.Sleep(1000);
     }
 
@@ -37,7 +37,7 @@ public class JobTests : IClassFixture<LoginServer>
     [Fact]
     public void SpaceSavesAScreenshot()
     {
-        var shot = Assert.Single(Regex.Matches(Play("password\nspace\nremember\n"), @"Screenshot saved: (.*/Screenshots/iben_ss_1280x720_\d{8}_\d{6}\.png)\n"));
+        var shot = Assert.Single(Regex.Matches(Play("space\nremember\n"), @"Screenshot saved: (.*/Screenshots/iben_ss_1280x720_\d{8}_\d{6}\.png)\n"));
         Assert.True(File.Exists(shot.Groups[1].Value));
     }
 
@@ -55,6 +55,9 @@ public class JobTests : IClassFixture<LoginServer>
         var output = Play("password\nremember\nlogin ABC123\n");
         Assert.Matches("Completed trainings: Fire safety, First aid\n.*password:False .* welcome:True remember:True", output);
         Assert.Contains("remember:True", Play("password\n"));
+        var manager = new UserDataManager { completedInfoURL = "http://127.0.0.1:8765/" };
+        manager.LoadCompletedInfo().Wait();
+        Assert.Null(manager.CompletedInfo);
     }
 
     [Fact]
