@@ -52,10 +52,8 @@ public class PasswordLogin : MonoBehaviour
     {
         WWWForm form = new WWWForm();
         form.AddField("activationcode", password.text);
-        string currentVersion = Application.version;
-        form.AddField("version", currentVersion);
-        string deviceID = SystemInfo.deviceUniqueIdentifier;
-        form.AddField("device_id", deviceID);
+        form.AddField("version", Application.version);
+        form.AddField("device_id", SystemInfo.deviceUniqueIdentifier);
 
         using (UnityWebRequest www = UnityWebRequest.Post(phpScriptURL, form))
         {
